@@ -1,0 +1,7 @@
+namespace AjaxForm.ViewModels
+{
+    public class ViewModelBase
+    {
+        public string Title { get; set; }
+    }
+}
