@@ -10,6 +10,7 @@ namespace HelloMvc
 	{
 		protected void Application_Start()
 		{
+			RegisterGlobalFilters(GlobalFilters.Filters);
 			RegisterRoutes(RouteTable.Routes);
 		}
 

@@ -1,0 +1,1 @@
+<%@ Application Inherits="HelloMvc.MvcApplication" Language="C#" %>
