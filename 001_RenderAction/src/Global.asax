@@ -1,0 +1,1 @@
+<%@ Application Inherits="RenderAction.MvcApplication" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="GridDemo.MvcApplication" Language="C#" %>
