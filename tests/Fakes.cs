@@ -5,6 +5,10 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
+using Xunit;
+
+// Several parts keep static state (routes, the ASP.NET cache, ContentReader): tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
 {
@@ -40,6 +44,7 @@ namespace Tests
         {
             get { var all = new NameValueCollection(QueryString); all.Add(_form); return all; }
         }
+        public override void ValidateInput() { }
         public override string this[string key] { get { return Params[key]; } }
     }
 
@@ -49,6 +54,12 @@ namespace Tests
         public override void AddHeader(string name, string value) { AddedHeaders[name] = value; }
         public override string ApplyAppPathModifier(string virtualPath) { return virtualPath; }
         public override int StatusCode { get; set; }
+        public override string StatusDescription { get; set; }
+        public override string ContentType { get; set; }
+        public override System.Text.Encoding ContentEncoding { get; set; }
+        public readonly System.IO.StringWriter Body = new System.IO.StringWriter();
+        public override System.IO.TextWriter Output { get { return Body; } }
+        public override void Write(string s) { Body.Write(s); }
     }
 
     public class FakeContext : HttpContextBase
@@ -63,6 +74,7 @@ namespace Tests
         public override HttpResponseBase Response { get { return _response; } }
         public override System.Collections.IDictionary Items { get { return _items; } }
         public override HttpSessionStateBase Session { get { return null; } }
+        public override bool IsCustomErrorEnabled { get { return false; } }
     }
 
     public static class Mvc
@@ -86,6 +98,35 @@ namespace Tests
             controller.ControllerContext = new ControllerContext(context, routeData ?? new RouteData(), controller);
             controller.Url = new UrlHelper(new RequestContext(context, routeData ?? new RouteData()));
             return controller;
+        }
+    }
+
+    /// <summary>A real HttpContext.Current for code that reads it, with MapPath inside a site folder.</summary>
+    public class SiteRequest : System.Web.Hosting.SimpleWorkerRequest
+    {
+        private readonly string _site;
+
+        private SiteRequest(string site) : base("", "", new System.IO.StringWriter()) { _site = site; }
+
+        public override string MapPath(string virtualPath)
+        {
+            return System.IO.Path.Combine(_site, virtualPath.TrimStart('~', '/'));
+        }
+
+        public static void Use(string site)
+        {
+            AppDomain.CurrentDomain.SetData(".appPath", site);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            HttpContext.Current = new HttpContext(new SiteRequest(site));
+        }
+
+        /// <summary>A folder of the repository.</summary>
+        public static string Folder(string relative)
+        {
+            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!System.IO.File.Exists(System.IO.Path.Combine(dir, "Backend.slnx")))
+                dir = System.IO.Path.GetDirectoryName(dir.TrimEnd('/'));
+            return System.IO.Path.Combine(dir, relative);
         }
     }
 }

@@ -64,14 +64,14 @@ namespace AgenderCore.Framework
 		}
 
 		/// <summary>
-		/// Matches on Session.Id, ignoring case, across every day and slot. Returns an empty list
-		/// when nothing matches.
+		/// Matches the speaker id against Session.Speaker, ignoring case, across every day and slot.
+		/// Returns an empty list when nothing matches.
 		/// </summary>
 		public IList<Session> GetSessionsForSpeaker(string id)
 		{
 			var sessions = GetAllSessions();
 
-			return sessions.Where(s => string.Equals(s.Id, id, System.StringComparison.InvariantCultureIgnoreCase)).ToList();
+			return sessions.Where(s => string.Equals(s.Speaker, id, System.StringComparison.InvariantCultureIgnoreCase)).ToList();
 		}
 
 

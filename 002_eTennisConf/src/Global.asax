@@ -1,0 +1,1 @@
+<%@ Application Inherits="eTennisConf.MvcApplication" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="AgenderWeb.MvcApplication" Language="C#" %>
