@@ -101,7 +101,11 @@ namespace Tests
         }
     }
 
-    /// <summary>A real HttpContext.Current for code that reads it, with MapPath inside a site folder.</summary>
+    /// <summary>
+    /// A real HttpContext.Current for code that reads it, with MapPath inside a site folder. The
+    /// application root stays the tests' own folder: once System.Web is up, Mono reads the
+    /// configuration from the Web.config there, which names the Northwind database.
+    /// </summary>
     public class SiteRequest : System.Web.Hosting.SimpleWorkerRequest
     {
         private readonly string _site;
@@ -110,13 +114,24 @@ namespace Tests
 
         public override string MapPath(string virtualPath)
         {
-            return System.IO.Path.Combine(_site, virtualPath.TrimStart('~', '/'));
+            var relative = virtualPath.TrimStart('~', '/');
+            return relative.Length == 0 ? AppDomain.CurrentDomain.BaseDirectory : System.IO.Path.Combine(_site, relative);
+        }
+
+        /// <summary>
+        /// Before any test: System.Web's application is the tests' folder and, as under Mono's web
+        /// server, takes its configuration from Web.config rather than from the test host's.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Host()
+        {
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/");
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            AppDomain.CurrentDomain.SetData(".:!MonoAspNetHostedApp!:.", "yes");
         }
 
         public static void Use(string site)
         {
-            AppDomain.CurrentDomain.SetData(".appPath", site);
-            AppDomain.CurrentDomain.SetData(".appVPath", "/");
             HttpContext.Current = new HttpContext(new SiteRequest(site));
         }
 
@@ -129,4 +144,10 @@ namespace Tests
             return System.IO.Path.Combine(dir, relative);
         }
     }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
 }
