@@ -73,8 +73,9 @@ namespace SEP.WorkerServices.Customers
             return result;
         }
 
-        private static void Update(Customer customer)
+        private void Update(Customer customer)
         {
+            _repository.Update(customer);
         }
     }
 }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="SEP.MvcApplication" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Prg.MvcApplication" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="AjaxForm.MvcApplication" Language="C#" %>
