@@ -7,7 +7,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Data.Common.CommandTrees;
-using System.Data.Metadata.Edm;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
