@@ -44,24 +44,22 @@ namespace MvcGallery3.Extensions.Html.Grid
         /// </summary>
         public static MvcHtmlString Grid<T>(this HtmlHelper helper, PagedViewModel<T> model)
         {
-            var properties = typeof(T).GetProperties();
-            var table = new TagBuilder("table");
-            var html = "<tr>" + string.Concat(properties.Select(p =>
+            // Each column's header and cell text are worked out once per property, not once per cell.
+            var columns = typeof(T).GetProperties().Select(p =>
             {
                 var description = (DescriptionAttribute)Attribute.GetCustomAttribute(p, typeof(DescriptionAttribute));
-                return "<th>" + HttpUtility.HtmlEncode(description != null ? description.Description : p.Name) + "</th>";
-            })) + "</tr>";
+                var transformer = (TransformerAttribute)Attribute.GetCustomAttribute(p, typeof(TransformerAttribute));
+                Func<object, string> text = transformer != null
+                    ? ((ITransformer)Activator.CreateInstance(transformer.TransformerType)).Transform
+                    : (Func<object, string>)Convert.ToString;
+                return new { Header = description != null ? description.Description : p.Name, Property = p, Text = text };
+            }).ToList();
+            var table = new TagBuilder("table");
+            var html = "<tr>" + string.Concat(columns.Select(c => "<th>" + HttpUtility.HtmlEncode(c.Header) + "</th>")) + "</tr>";
             foreach (var item in model.PageItems)
             {
-                html += "<tr>" + string.Concat(properties.Select(p =>
-                {
-                    var value = p.GetValue(item, null);
-                    var transformer = (TransformerAttribute)Attribute.GetCustomAttribute(p, typeof(TransformerAttribute));
-                    var text = transformer != null
-                        ? ((ITransformer)Activator.CreateInstance(transformer.TransformerType)).Transform(value)
-                        : Convert.ToString(value);
-                    return "<td>" + HttpUtility.HtmlEncode(text) + "</td>";
-                })) + "</tr>";
+                html += "<tr>" + string.Concat(columns.Select(c =>
+                    "<td>" + HttpUtility.HtmlEncode(c.Text(c.Property.GetValue(item, null))) + "</td>")) + "</tr>";
             }
             table.InnerHtml = html;
             var pager = string.Concat(Enumerable.Range(1, model.PageCount).Select(i =>
