@@ -40,7 +40,7 @@ namespace Stubs
                 var table = (DataTable)typeof(DbProviderFactories).GetMethod("GetProviderTable", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
                 var row = table.Rows.Cast<DataRow>()
                     .First(r => (string)r["InvariantName"] == "System.Data.SqlClient");
-                row.Table.Columns["AssemblyQualifiedName"].ReadOnly = false;
+                table.Columns["AssemblyQualifiedName"].ReadOnly = false;
                 row["AssemblyQualifiedName"] = typeof(SqlServerStandIn).AssemblyQualifiedName;
                 _registered = true;
             }

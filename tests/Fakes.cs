@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>A request for routing and controllers: a URL, a method and optional headers and form.</summary>
+    /// <summary>A request for routing and controllers: a URL, a method and optional headers.</summary>
     public class FakeRequest : HttpRequestBase
     {
         private readonly Uri _url;
@@ -27,7 +27,6 @@ namespace Tests
         }
 
         public FakeRequest Header(string name, string value) { _headers[name] = value; return this; }
-        public FakeRequest Field(string name, string value) { _form[name] = value; return this; }
 
         public override Uri Url { get { return _url; } }
         public override string AppRelativeCurrentExecutionFilePath { get { return "~" + _url.AbsolutePath; } }
