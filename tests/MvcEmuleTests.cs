@@ -66,15 +66,15 @@ namespace Tests
         }
 
         [Fact]
-        public void RegisterRedirectsToTheReturnUrlOrHome()
+        public void RegisterRedirectsToALocalReturnUrlOrHome()
         {
-            foreach (var returnUrl in new[] { "/About.aspx", null })
+            foreach (var returnUrl in new[] { "/About.aspx", null, "http://example.org/" })
             {
                 Request("/Account/Register.aspx", returnUrl == null ? "" : "ReturnUrl=" + returnUrl);
                 var page = Page<MvcEmule.Account.Register>("RegisterUser", new CreateUserWizard { UserName = "alice" });
                 try { Call(page, "RegisterUser_CreatedUser", null, System.EventArgs.Empty); }
                 catch (TargetInvocationException e) when (e.InnerException is System.Threading.ThreadAbortException) { System.Threading.Thread.ResetAbort(); }
-                Assert.Equal(returnUrl ?? "/", HttpContext.Current.Response.RedirectLocation);
+                Assert.Equal(returnUrl == "/About.aspx" ? returnUrl : "/", HttpContext.Current.Response.RedirectLocation);
             }
         }
     }

@@ -1,7 +1,9 @@
 using System;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Security;
+using System.Web.WebPages;
 
 namespace MvcEmule.Account
 {
@@ -20,7 +22,8 @@ namespace MvcEmule.Account
             System.Web.Security.FormsAuthentication.SetAuthCookie(RegisterUser.UserName, false /* createPersistentCookie */);
 
             string continueUrl = RegisterUser.ContinueDestinationPageUrl;
-            if (String.IsNullOrEmpty(continueUrl))
+            // Only an address on this site is followed; any other, or none, goes home.
+            if (!new HttpRequestWrapper(Request).IsUrlLocalToHost(continueUrl))
             {
                 continueUrl = "~/";
             }
