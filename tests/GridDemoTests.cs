@@ -13,15 +13,18 @@ namespace Tests
     {
         private static PagedViewModel<City> Pager(int? pageIndex)
         {
-            return (PagedViewModel<City>)((ViewResult)new HomeController().Pager(pageIndex)).Model;
+            return (PagedViewModel<City>)((ViewResult)new HomeController().Pager(pageIndex, null)).Model;
         }
 
         [Fact]
         public void BlockAndHelperShowFiveCities()
         {
             Assert.Equal(5, ((System.Collections.Generic.List<City>)((ViewResult)new HomeController().Block()).Model).Count);
-            var html = new HtmlHelper(new ViewContext(), new ViewPage()).Table(((ViewResult)new HomeController().Helper()).Model as System.Collections.Generic.List<City>).ToString();
+            var helper = new HtmlHelper(new ViewContext(), new ViewPage());
+            var html = helper.Table(((ViewResult)new HomeController().Helper()).Model as System.Collections.Generic.List<City>).ToString();
             Assert.Contains("<tr><td>Madrid</td><td>Spain</td><td>No</td></tr>", html);
+            html = helper.Table(new[] { new City { Name = "<b>Rome</b>", Country = "Italy & Vatican" } }).ToString();
+            Assert.Contains("<td>&lt;b&gt;Rome&lt;/b&gt;</td><td>Italy &amp; Vatican</td>", html);
         }
 
         [Fact]

@@ -43,9 +43,9 @@ namespace GridDemo.Controllers
 
 
         /// <summary>
-        /// pageIndex comes from the route id or the query string and may be absent.
+        /// The page number comes from the query string's pageIndex or else the route id, and may be absent.
         /// </summary>
-        public ActionResult Pager(int? pageIndex)
+        public ActionResult Pager(int? pageIndex, int? id)
         {
             ViewBag.Header = "Cities in the world";
 
@@ -61,7 +61,7 @@ namespace GridDemo.Controllers
 
             // A missing or non-positive page number falls back to page 1, so /Home/Pager and
             // /Home/Pager?pageIndex=-3 both show the first page.
-            var index = pageIndex.HasValue ? pageIndex.Value : 1;
+            var index = pageIndex ?? id ?? 1;
             index = index < 1 ? 1 : index;
 
             // Six cities at two per page make three pages, and page 3 holds Ljubljana and London.
