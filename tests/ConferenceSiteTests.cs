@@ -71,7 +71,7 @@ namespace Tests
             Assert.Equal("Ana Novak", speaker.ViewTitle);
             Assert.Equal(new[] { "S1", "S4" }, speaker.Sessions.Select(s => s.Id));
             Assert.Equal("speakers", speaker.ActionBack);
-            Assert.Throws<System.NullReferenceException>(() => controller.Speaker("nobody"));
+            Assert.Equal(404, Assert.Throws<System.Web.HttpException>(() => controller.Speaker("nobody")).GetHttpCode());
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Web;
 using AgenderCore.Framework;
 using AgenderWeb.ViewModels;
 
@@ -26,6 +27,8 @@ namespace AgenderWeb.WorkerServices
         public DayViewModel GetContentForDay(int index)
         {
             var conference = MvcApplication.GetData();
+            if (index < 0 || index >= conference.Days.Count)
+                throw new HttpException(404, "No such day");
 
             var viewModel = new DayViewModel
                 {
@@ -84,7 +87,8 @@ namespace AgenderWeb.WorkerServices
                     ActionBack = "speakers"
                 };
 
-            // Throws if GetSpeakerById finds nothing and returns null.
+            if (viewModel.Speaker == null)
+                throw new HttpException(404, "No such speaker");
             viewModel.ViewTitle = viewModel.Speaker.Name;
 
             return viewModel;
