@@ -32,8 +32,9 @@ namespace MvcGallery3.Utils
         public static string GetDescription(this Enum val)
         {
             var info = val.GetType().GetField(val.ToString());		
-            // Falls back to the plain name when no DescriptionAttribute is present.
-            DescriptionAttribute[] attributes = (DescriptionAttribute[])info.GetCustomAttributes(typeof(DescriptionAttribute), false);
+            // Falls back to the plain name when no DescriptionAttribute is present, or no single
+            // field holds the value (combined flags, an undefined number).
+            DescriptionAttribute[] attributes = info == null ? new DescriptionAttribute[0] : (DescriptionAttribute[])info.GetCustomAttributes(typeof(DescriptionAttribute), false);
             return (attributes.Length > 0)? attributes[0].Description: val.ToString();
         }
 
@@ -60,7 +61,7 @@ namespace MvcGallery3.Utils
         private static EnumItem<T> GetDescriptionInternal<T>(object val)
         {
             var info = val.GetType().GetField(val.ToString());
-            var attributes = (DescriptionAttribute[])info.GetCustomAttributes(typeof(DescriptionAttribute), false);
+            var attributes = info == null ? new DescriptionAttribute[0] : (DescriptionAttribute[])info.GetCustomAttributes(typeof(DescriptionAttribute), false);
 			var value = new EnumItem<T>() {
 				Description = (attributes.Length > 0)? attributes[0].Description: val.ToString(),
 				Value = (T) val
