@@ -12,9 +12,7 @@ namespace Northwind.DAL
     public class NorthwindEntities : ObjectContext
     {
         /// <summary>
-        /// Points to a named connection string in the application config. The constructors pass the
-        /// same literal instead of reading these constants, so a rename has to be made in both
-        /// places.
+        /// Points to a named connection string in the application config.
         /// </summary>
         public const string ConnectionString = "name=NorthwindEntities";
         public const string ContainerName = "NorthwindEntities";
@@ -32,7 +30,7 @@ namespace Northwind.DAL
         private ObjectSet<Territory> _territories;
     
         public NorthwindEntities()
-            : base("name=NorthwindEntities", "NorthwindEntities")
+            : base(ConnectionString, ContainerName)
         {
             // Every constructor turns on lazy loading, so touching a navigation property queries
             // the database while this context is still open.
@@ -44,7 +42,7 @@ namespace Northwind.DAL
         /// file.
         /// </summary>
         public NorthwindEntities(string connectionString)
-            : base(connectionString, "NorthwindEntities")
+            : base(connectionString, ContainerName)
         {
             this.ContextOptions.LazyLoadingEnabled = true;
         }
@@ -53,7 +51,7 @@ namespace Northwind.DAL
         /// The passed connection is used as is; the container name is still fixed to the same one.
         /// </summary>
         public NorthwindEntities(EntityConnection connection)
-            : base(connection, "NorthwindEntities")
+            : base(connection, ContainerName)
         {
             this.ContextOptions.LazyLoadingEnabled = true;
         }
