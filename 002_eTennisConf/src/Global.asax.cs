@@ -33,9 +33,8 @@ namespace eTennisConf
         /// </summary>
         public static ConferenceInfo GetData()
         {
-            var key = HttpContext.Current.Cache["ConferenceData"];
             // A missing entry or one of another type both give null here and trigger a reload.
-            var data = key as ConferenceInfo;
+            var data = HttpContext.Current.Cache["ConferenceData"] as ConferenceInfo;
 
             if (data == null)
             {
