@@ -108,12 +108,12 @@ namespace AgenderCore.Framework
                 if (attribute != null) speaker.Id = attribute.Value;
 
 
-                // Each Speaker must have a Bio child; without one, c is null and reading its Value
+                // Each Speaker must have a Bio child; without one, bio is null and reading its Value
                 // throws. Only the first Bio is used.
-                var c = (from b in s.Elements("Bio")
-                         select b).FirstOrDefault();
+                var bio = (from b in s.Elements("Bio")
+                           select b).FirstOrDefault();
 
-                speaker.Bio = c.Value;
+                speaker.Bio = bio.Value;
 
                 _conferenceInfo.Speakers.Add(speaker);
             }
@@ -121,10 +121,10 @@ namespace AgenderCore.Framework
 
         static void LoadSponsors(XElement agenderElement)
         {
-            var sponsorsElement = from p in agenderElement.Elements("Sponsors").Elements("Sponsor")
+            var sponsorElements = from p in agenderElement.Elements("Sponsors").Elements("Sponsor")
                                   select p;
 
-            var sponsorElementList = sponsorsElement.ToList();
+            var sponsorElementList = sponsorElements.ToList();
             foreach (var s in sponsorElementList)
             {
                 var sponsor = new Sponsor();
@@ -183,29 +183,29 @@ namespace AgenderCore.Framework
                 // Each Session needs Id, Title, Speaker, Room, Track and Abstract children. A
                 // missing one throws here, and the sessions already added stay in the slot. When a
                 // child repeats, only the first is used.
-                var element = (from e in s.Elements("Id")
-                               select e).FirstOrDefault();
-                session.Id = element.Value;
+                var idElement = (from e in s.Elements("Id")
+                                 select e).FirstOrDefault();
+                session.Id = idElement.Value;
 
-                var element2 = (from e in s.Elements("Title")
-                                select e).FirstOrDefault();
-                session.Title = element2.Value;
+                var titleElement = (from e in s.Elements("Title")
+                                    select e).FirstOrDefault();
+                session.Title = titleElement.Value;
 
-                var element3 = (from e in s.Elements("Speaker")
-                                select e).FirstOrDefault();
-                session.Speaker = element3.Value;
+                var speakerElement = (from e in s.Elements("Speaker")
+                                      select e).FirstOrDefault();
+                session.Speaker = speakerElement.Value;
 
-                var element4 = (from e in s.Elements("Room")
-                                select e).FirstOrDefault();
-                session.Room = element4.Value;
+                var roomElement = (from e in s.Elements("Room")
+                                   select e).FirstOrDefault();
+                session.Room = roomElement.Value;
 
-                var element5 = (from e in s.Elements("Track")
-                                select e).FirstOrDefault();
-                session.Track = element5.Value;
+                var trackElement = (from e in s.Elements("Track")
+                                    select e).FirstOrDefault();
+                session.Track = trackElement.Value;
 
-                var element6 = (from e in s.Elements("Abstract")
-                                select e).FirstOrDefault();
-                session.Abstract = element6.Value;
+                var abstractElement = (from e in s.Elements("Abstract")
+                                       select e).FirstOrDefault();
+                session.Abstract = abstractElement.Value;
 
                 timeSlot.Sessions.Add(session);
             }
