@@ -15,13 +15,13 @@ namespace Tests
 
         private static void Use(string site)
         {
-            SiteRequest.Use(SiteRequest.Folder(site + "/src"));
+            SiteRequest.Use(SiteRequest.Folder(site));
         }
 
         [Fact]
         public void GetDataLoadsTheFileOnceThenServesTheCache()
         {
-            Use("010_AgenderWeb");
+            Use("AgenderWeb");
             var first = Web.MvcApplication.GetData();
             Assert.Equal(2, first.Days.Count);
             SiteRequest.Use("/nowhere");
@@ -32,7 +32,7 @@ namespace Tests
         [Fact]
         public void AgenderWebIndexAndDaysShowTheMainMenu()
         {
-            Use("010_AgenderWeb");
+            Use("AgenderWeb");
             var controller = new Web.Controllers.ScheduleController();
             var index = (Web.ViewModels.MainMenuViewModel)((ViewResult)controller.Index()).Model;
             Assert.Equal("Tennis Tech Conference", index.ViewTitle);
@@ -43,7 +43,7 @@ namespace Tests
         [Fact]
         public void AgenderWebDayGoesBackToDays()
         {
-            Use("010_AgenderWeb");
+            Use("AgenderWeb");
             var day = (Web.ViewModels.DayViewModel)((PartialViewResult)new Web.Controllers.ScheduleController().Day(1)).Model;
             Assert.Equal("May 13, 2027", day.ViewTitle);
             Assert.Equal(1, day.DayIndex);
@@ -53,7 +53,7 @@ namespace Tests
         [Fact]
         public void AgenderWebSessionGoesBackToItsDay()
         {
-            Use("010_AgenderWeb");
+            Use("AgenderWeb");
             var session = (Web.ViewModels.SessionViewModel)((PartialViewResult)new Web.Controllers.ScheduleController().GetSession("s2", 0)).Model;
             Assert.Equal("Booking courts", session.CurrentSession.Title);
             Assert.Equal("Session: s2", session.ViewTitle);
@@ -64,7 +64,7 @@ namespace Tests
         [Fact]
         public void AgenderWebSpeakersAndSpeaker()
         {
-            Use("010_AgenderWeb");
+            Use("AgenderWeb");
             var controller = new Web.Controllers.ScheduleController();
             Assert.Equal(3, ((Web.ViewModels.SpeakersViewModel)((PartialViewResult)controller.Speakers()).Model).Speakers.Count);
             var speaker = (Web.ViewModels.SpeakerViewModel)((PartialViewResult)controller.Speaker("SP1")).Model;
@@ -77,7 +77,7 @@ namespace Tests
         [Fact]
         public void TennisHomeShowsTheConference()
         {
-            Use("002_eTennisConf");
+            Use("eTennisConf");
             var model = (Tennis.ViewModels.MainMenuViewModel)((ViewResult)new Tennis.Controllers.HomeController().Index()).Model;
             Assert.Equal("Ljubljana", model.Location);
             Assert.Equal(2, model.Days.Count);
@@ -86,7 +86,7 @@ namespace Tests
         [Fact]
         public void TennisAjaxAnswersJson()
         {
-            Use("002_eTennisConf");
+            Use("eTennisConf");
             var controller = new Tennis.Controllers.AjaxController();
             Assert.Equal(3, ((Tennis.ViewModels.DayViewModel)((JsonResult)controller.Day(0)).Data).CurrentDay.TimeSlots.SelectMany(t => t.Sessions).Count());
             Assert.Equal("Ranking players", ((Tennis.ViewModels.SessionViewModel)((JsonResult)controller.GetSession("S3")).Data).CurrentSession.Title);
@@ -99,7 +99,7 @@ namespace Tests
         [Fact]
         public void AjaxOnlyRefusesAPlainRequest()
         {
-            Use("002_eTennisConf");
+            Use("eTennisConf");
             foreach (var ajax in new[] { false, true })
             {
                 var request = new FakeRequest("/Ajax/Speakers");
